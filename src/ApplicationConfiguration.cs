@@ -11,9 +11,7 @@ namespace QRtest
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            // This runs before any window is created, so the form is laid out with system-aware
-            // DPI scaling.
-            Application.SetHighDpiMode(HighDpiMode.SystemAware);
+            // net48 has no SetHighDpiMode: .NET Framework sets DPI awareness outside the code.
         }
     }
 }

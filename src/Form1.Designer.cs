@@ -64,7 +64,7 @@ namespace QRtest
             // 
             button2.Location = new Point(431, 94);
             button2.Name = "button2";
-            button2.Size = new Size(243, 34);
+            button2.Size = new Size(243, 44);
             button2.TabIndex = 4;
             button2.Text = "RARファイル選択";
             button2.UseVisualStyleBackColor = true;
@@ -87,7 +87,7 @@ namespace QRtest
             // 
             button3.Location = new Point(431, 229);
             button3.Name = "button3";
-            button3.Size = new Size(238, 34);
+            button3.Size = new Size(238, 44);
             button3.TabIndex = 6;
             button3.Text = "出力フォルダ選択";
             button3.UseVisualStyleBackColor = true;

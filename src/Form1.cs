@@ -80,7 +80,7 @@ namespace QRtest
             sr.Close();
 
             //行を分割
-            string[] strArray = _strIsh.Split("\r\n");
+            string[] strArray = _strIsh.Split(new[] { "\r\n" }, StringSplitOptions.None);
 
             //個数分繰り返し
             string tempStr = string.Empty;
@@ -169,7 +169,7 @@ namespace QRtest
         {
             // The process starts and is not awaited, so button1_Click has to poll for the output
             // file.
-            Process.Start(@".\tools\ish.exe", new[] { "-ss", "-m", "-n", fileFullPath });
+            Process.Start(@".\tools\ish.exe", "-ss -m -n \"" + fileFullPath + "\"");
         }
 
     }
