@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using ZXing;
 
 namespace QRtest.Tests
 {
@@ -12,11 +14,14 @@ namespace QRtest.Tests
     {
         readonly Form1 form = new Form1();
         readonly string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        readonly string output;
         readonly List<string> messages = new List<string>();
 
         public Form1Tests()
         {
-            Directory.CreateDirectory(dir);
+            // An output folder holding a stale file.
+            output = Directory.CreateDirectory(Path.Combine(dir, "out")).FullName;
+            File.WriteAllText(Path.Combine(output, "stale.txt"), "");
             Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
             form.Show();
         }
@@ -74,6 +79,59 @@ namespace QRtest.Tests
             Field<FolderBrowserDialog>("folderBrowserDialog1").SelectedPath = Path.GetTempPath();
             Click("button3", ok: false);
             Assert.Equal(dir, Field<TextBox>("textBox_saveFolder").Text);
+        }
+    
+        void MakeQr(string rar, string saveFolder)
+        {
+            Field<TextBox>("textBox1").Text = rar;
+            Field<TextBox>("textBox_saveFolder").Text = saveFolder;
+            Click("button1");
+        }
+
+        string[] OutputFiles() => Directory.GetFiles(output).Select(Path.GetFileName).OrderBy(f => f).ToArray();
+
+        [Fact]
+        public void MakingTheQrCodesWritesOneImageEvery24LinesOfTheIsh()
+        {
+            var bytes = new byte[3400];
+            new Random(1).NextBytes(bytes);
+            File.WriteAllBytes(Path.Combine(dir, "data.rar"), bytes);
+
+            MakeQr(Path.Combine(dir, "data.rar"), output);
+
+            Assert.Equal(new[] { "終了しました" }, messages);
+            Assert.False(File.Exists(Path.Combine(dir, "data.ish")));
+            Assert.Equal(new[] { "data_000.png", "data_001.png", "data_002.png" }, OutputFiles());
+            var lines = OutputFiles().Select(png =>
+            {
+                using (var image = new Bitmap(Path.Combine(output, png)))
+                    return new BarcodeReader().Decode(image).Text.TrimEnd('\n').Split('\n');
+            }).ToArray();
+            Assert.Equal(new[] { 24, 24, 12 }, lines.Select(l => l.Length));
+            Assert.Equal(bytes, Convert.FromBase64String(string.Concat(lines.SelectMany(l => l))));
+        }
+
+        [Fact]
+        public void AnEmptyFieldStopsTheJobBeforeAnythingIsWritten()
+        {
+            var rar = Path.Combine(dir, "data.rar");
+            File.WriteAllText(rar, "x");
+
+            MakeQr("", output);
+            MakeQr(rar, "");
+
+            Assert.Equal(new[] { "RARファイルを指定してね", "出力フォルダを指定してね" }, messages);
+            Assert.Equal(new[] { "stale.txt" }, OutputFiles());
+            Assert.False(File.Exists(Path.Combine(dir, "data.ish")));
+        }
+
+        [Fact]
+        public void NoIshWithinTenSecondsEndsTheJob()
+        {
+            MakeQr(Path.Combine(dir, "missing.rar"), output);
+
+            Assert.Equal(new[] { "ishファイルが作成されないため終了" }, messages);
+            Assert.Equal(new[] { "stale.txt" }, OutputFiles());
         }
     }
 }
