@@ -36,7 +36,8 @@ namespace QRtest.Tests
             (T)typeof(Form1).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
 
         // Clicks the button; each dialog or message box that opens meanwhile is answered with
-        // OK (or Cancel), and the text of each message box is kept in messages.
+        // OK (or Cancel), and the text of each message box (Mono keeps it in msgbox_text) is kept
+        // in messages.
         void Click(string button, bool ok = true)
         {
             var timer = new Timer { Interval = 200 };
