@@ -81,7 +81,7 @@ namespace QRtest.Tests
             Click("button3", ok: false);
             Assert.Equal(dir, Field<TextBox>("textBox_saveFolder").Text);
         }
-    
+
         void MakeQr(string rar, string saveFolder)
         {
             Field<TextBox>("textBox1").Text = rar;
@@ -96,9 +96,10 @@ namespace QRtest.Tests
         {
             var bytes = new byte[3400];
             new Random(1).NextBytes(bytes);
-            File.WriteAllBytes(Path.Combine(dir, "data.rar"), bytes);
+            var rar = Path.Combine(dir, "data.rar");
+            File.WriteAllBytes(rar, bytes);
 
-            MakeQr(Path.Combine(dir, "data.rar"), output);
+            MakeQr(rar, output);
 
             Assert.Equal(new[] { "終了しました" }, messages);
             Assert.False(File.Exists(Path.Combine(dir, "data.ish")));
