@@ -44,17 +44,22 @@ namespace QRtest
             //拡張子をishに置き換え
             var ishPath = Path.Combine(rarPath, rarFileName + ".ish");
 
+            //前回のishファイルを削除
+            if (File.Exists(ishPath))
+                File.Delete(ishPath);
+
             //rarファイルからish形式に変換
-            runIsh(textBox1.Text);
+            var ish = runIsh(textBox1.Text);
 
             //ishファイルが作られるまで待つ
             //10秒待つ
             var cnt = 0;
-            // The loop runs at most ten times with a one-second pause; if the file appears, break
-            // leaves cnt at 10 or less, so only a full timeout leaves cnt at 11.
+            // The loop runs at most ten times with a one-second pause; once ish.exe has exited and
+            // the file is there, break leaves cnt at 10 or less, so only a full timeout leaves cnt
+            // at 11.
             while (cnt++ < 10)
             {
-                if (File.Exists(ishPath))
+                if (ish.HasExited && File.Exists(ishPath))
                     break;
                 System.Threading.Thread.Sleep(1000);
             }
@@ -115,7 +120,8 @@ namespace QRtest
         private void delFileInFolder(string path)
         {
             DirectoryInfo di = new DirectoryInfo(path);
-            // Only files at the top level are deleted; the directory itself has to exist already.
+            // Only files at the top level are deleted; a missing directory is created first.
+            di.Create();
             foreach (FileInfo fi in di.GetFiles())
             {
                 fi.Delete();
@@ -165,11 +171,11 @@ namespace QRtest
         }
 
         //ish.exeで変換
-        private void runIsh(string fileFullPath)
+        private Process runIsh(string fileFullPath)
         {
-            // The process starts and is not awaited, so button1_Click has to poll for the output
-            // file.
-            Process.Start(@".\tools\ish.exe", "-ss -m -n \"" + fileFullPath + "\"");
+            // The process starts and is not awaited, so button1_Click has to poll until it has
+            // exited and written the output file.
+            return Process.Start(@".\tools\ish.exe", "-ss -m -n \"" + fileFullPath + "\"");
         }
 
     }

@@ -40,20 +40,21 @@ namespace QRtest.Tests
         // in messages.
         void Click(string button, bool ok = true)
         {
-            var timer = new Timer { Interval = 200 };
-            timer.Tick += (s, e) =>
+            using (var timer = new Timer { Interval = 200 })
             {
-                var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != form);
-                if (dialog == null)
-                    return;
-                var text = dialog.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                if (text != null)
-                    messages.Add((string)text.GetValue(dialog));
-                (ok ? dialog.AcceptButton : dialog.CancelButton).PerformClick();
-            };
-            timer.Start();
-            Field<Button>(button).PerformClick();
-            timer.Dispose();
+                timer.Tick += (s, e) =>
+                {
+                    var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != form);
+                    if (dialog == null)
+                        return;
+                    var text = dialog.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    if (text != null)
+                        messages.Add((string)text.GetValue(dialog));
+                    (ok ? dialog.AcceptButton : dialog.CancelButton).PerformClick();
+                };
+                timer.Start();
+                Field<Button>(button).PerformClick();
+            }
         }
 
         [Fact]
@@ -114,6 +115,19 @@ namespace QRtest.Tests
         }
 
         [Fact]
+        public void AMissingOutputFolderIsMadeForTheImages()
+        {
+            var rar = Path.Combine(dir, "data.rar");
+            File.WriteAllText(rar, "x");
+            var missing = Path.Combine(output, "new");
+
+            MakeQr(rar, missing);
+
+            Assert.Equal(new[] { "終了しました" }, messages);
+            Assert.True(File.Exists(Path.Combine(missing, "data_000.png")));
+        }
+
+        [Fact]
         public void AnEmptyFieldStopsTheJobBeforeAnythingIsWritten()
         {
             var rar = Path.Combine(dir, "data.rar");
@@ -130,6 +144,8 @@ namespace QRtest.Tests
         [Fact]
         public void NoIshWithinTenSecondsEndsTheJob()
         {
+            // An .ish left from an earlier run is not taken for ish.exe's output.
+            File.WriteAllText(Path.Combine(dir, "missing.ish"), "stale");
             MakeQr(Path.Combine(dir, "missing.rar"), output);
 
             Assert.Equal(new[] { "ishファイルが作成されないため終了" }, messages);
