@@ -72,8 +72,8 @@ namespace QRtest
             // 
             // openFileDialog1
             // 
-            openFileDialog1.DefaultExt = "ish";
-            openFileDialog1.FileName = "*.ish";
+            openFileDialog1.DefaultExt = "rar";
+            openFileDialog1.FileName = "*.rar";
             // 
             // textBox_saveFolder
             // 
