@@ -134,8 +134,8 @@ namespace QRtest
             BarcodeWriter writer = new BarcodeWriter();
             writer.Format = ZXing.BarcodeFormat.QR_CODE;
             // 幅600、高さ600(ピクセル)
-            writer.Options.Height = 300 * 2;
-            writer.Options.Width = 300 * 2;
+            writer.Options.Height = 600;
+            writer.Options.Width = 600;
             // 余白を2に設定
             writer.Options.Margin = 2;
             //エンコード情報格納
